@@ -38,9 +38,9 @@ public class mainCavasCon : MonoBehaviour
     void OnEnable()
     {
         newIcon.SetActive(false);
-        // The record is updated only when a bestRecord key already exists. On first run the key is
-        // absent, so the label shows 0 from the GetInt default.
-        if (PlayerPrefs.HasKey("bestRecord") && Singleton.Instance.LastDay > PlayerPrefs.GetInt("bestRecord"))
+        // The record is updated whenever the last run went further; before the first record the
+        // GetInt default is 0.
+        if (Singleton.Instance.LastDay > PlayerPrefs.GetInt("bestRecord"))
         {
             newIcon.SetActive(true);
             PlayerPrefs.SetInt("bestRecord",Singleton.Instance.LastDay);
