@@ -84,17 +84,12 @@ namespace UnityEngine
             PlayerPrefs.Save();
         }
 
-        static string Path(GameObject g)
-        {
-            return g.transform.parent == null ? g.name : Path(g.transform.parent.gameObject) + "/" + g.name;
-        }
-
         static T Find<T>(string[] w) where T : Component
         {
             int n = w.Length > 2 ? int.Parse(w[2]) : 1;
             List<T> found = Scene.All()
                 .Where(g => g.activeInHierarchy && g.GetComponent<T>() != null)
-                .Where(g => Path(g) == w[1] || Path(g).EndsWith("/" + w[1]))
+                .Where(g => Scene.Path(g) == w[1] || Scene.Path(g).EndsWith("/" + w[1]))
                 .Select(g => g.GetComponent<T>()).ToList();
             if (found.Count >= n)
                 return found[n - 1];
@@ -111,7 +106,7 @@ namespace UnityEngine
             {
                 string shown = string.Join(" ", g.components.Select(c => c.Shown()).Where(s => s != null));
                 if (shown != "")
-                    Console.WriteLine(Path(g) + ": " + shown);
+                    Console.WriteLine(Scene.Path(g) + ": " + shown);
             }
             foreach (string sound in AudioSource.played)
                 Console.WriteLine("sound: " + sound);

@@ -190,6 +190,11 @@ namespace UnityEngine
             return roots.ToArray().SelectMany(Tree).ToList();
         }
 
+        internal static string Path(GameObject g)
+        {
+            return g.transform.parent == null ? g.name : Path(g.transform.parent.gameObject) + "/" + g.name;
+        }
+
         /// <summary>
         /// Calls a lifecycle or message method by name, public or private; an exception is printed
         /// and the frame goes on, as in Unity.
