@@ -56,10 +56,12 @@ public class gameDirectorCon : MonoBehaviour
     }
 
     /// <summary>
-    /// The main screen's OnEnable updates the record; hiding the board ends the run's state.
+    /// The main screen's OnEnable updates the record; hiding the board ends the run's state. The
+    /// gauge is emptied too, or the next start's blackOutDone would meet a full one and end that run.
     /// </summary>
     void goMain()
     {
+        Singleton.Instance.angryGauge = 0;
         mainCanvas.SetActive(true);
         gameBoard.SetActive(false);
         pausePanel.SetActive(false);

@@ -199,6 +199,9 @@ public class RunTests : Play
         Assert.Contains("Main/Leaderboard/Record: \"기록 : 2일\"", shown);
         Assert.Contains("Main/NewIcon: newRecord", shown);
         Assert.DoesNotContain(shown, l => l.StartsWith("Board") || l.StartsWith("BlackOut"));
+        Do("click Start", "wait 1.1");
+        Assert.True(Singleton.Instance.GameStart);
+        Assert.Null(Shows("Board/GameOver"));
     }
 
     [Fact]
