@@ -193,7 +193,7 @@ namespace UnityEngine
         public static T Load<T>(string path) where T : Object
         {
             string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + ".json");
-            return (T)(Object)new TextAsset(File.ReadAllText(file)) { name = path };
+            return (T)(Object)new TextAsset(File.ReadAllText(file));
         }
     }
 
