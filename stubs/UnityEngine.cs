@@ -66,7 +66,7 @@ namespace UnityEngine
         {
             if (activeSelf == value)
                 return;
-            List<GameObject> wasActive = Scene.Tree(this).Where(g => g.activeInHierarchy).ToList();
+            List<GameObject> wasActive = value ? null : Scene.Tree(this).Where(g => g.activeInHierarchy).ToList();
             activeSelf = value;
             if (!Scene.loaded)
                 return;
