@@ -64,14 +64,4 @@ public class RuleTests : Play
             Assert.Null(Shows("Board/Reward"));
         }
     }
-
-    [Fact]
-    public void AShorterRunKeepsTheRecordWithoutTheNewIcon()
-    {
-        PlayerPrefs.SetInt("bestRecord", 5);
-        StartRun();
-        Do("wait 6.3", "click Pause", "click Home", "wait 1.1");
-        Assert.Equal("\"기록 : 5일\"", Shows("Main/Leaderboard/Record"));
-        Assert.Null(Shows("Main/NewIcon"));
-    }
 }

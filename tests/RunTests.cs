@@ -205,12 +205,15 @@ public class RunTests : Play
     }
 
     [Fact]
-    public void PauseHomeLeavesTheRunBankingNothingAndTheNextRunStartsClean()
+    public void PauseHomeLeavesTheRunBankingNothingKeepingTheLongerRecordAndTheNextRunStartsClean()
     {
         PlayerPrefs.SetInt("goldMoney", 100);
+        PlayerPrefs.SetInt("bestRecord", 5);
         StartRun();
         Do("wait 6.3", "click Pause", "click Home", "wait 1.1");
         Assert.Equal("\"100\"", Shows("Main/Gold"));
+        Assert.Equal("\"기록 : 5일\"", Shows("Main/Leaderboard/Record"));
+        Assert.Null(Shows("Main/NewIcon"));
         Assert.Null(Shows("Board/Pause"));
         Assert.Equal(1, Time.timeScale);
         Do("click Start", "wait 1.1");
