@@ -28,8 +28,7 @@ public class soundCon : MonoBehaviour
     void Start()
     {
         audioSource = this.GetComponent<AudioSource>();
-        // Without a saved key the setting keeps its default of false, so a fresh install starts
-        // muted.
+        // Without a saved key sound is on, as mainCavasCon treats it.
         if (PlayerPrefs.HasKey("soundOnOff"))
         {
             if (PlayerPrefs.GetInt("soundOnOff") == 1)
@@ -42,6 +41,10 @@ public class soundCon : MonoBehaviour
                 Singleton.Instance.soundOnOff = false;
             }
 
+        }
+        else
+        {
+            Singleton.Instance.soundOnOff = true;
         }
 
     }

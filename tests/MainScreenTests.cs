@@ -109,10 +109,14 @@ public class MainScreenTests : Play
     [Fact]
     public void OptionsSaveSoundAndTutorialAndSoundMutesMusicAndEffects()
     {
-        Do("click Option", "toggle SoundToggle", "toggle TutorialToggle", "show", "click Photo");
+        Assert.Contains("sound: click1", Do("click Option", "show"));
+        Do("toggle SoundToggle", "toggle TutorialToggle", "show", "click Photo");
         Assert.StartsWith("music=mainBgm muted", Shows("Main"));
         Assert.Equal(0, PlayerPrefs.GetInt("tutorialOnOff"));
-        Do("click Photo", "toggle SoundToggle", "show", "click Photo");
+        Restart();
+        Assert.DoesNotContain("sound: click1", Do("click Option", "show"));
+        Assert.StartsWith("music=mainBgm muted", Shows("Main"));
+        Do("toggle SoundToggle", "show", "click Photo");
         Assert.Contains("sound: click1", Do("show"));
         Assert.StartsWith("music=mainBgm anim", Shows("Main"));
         Restart();
