@@ -27,8 +27,8 @@ public class tutorialCon : MonoBehaviour
         tuto[3].SetActive(false);
         tuto[4].SetActive(false);
         tuto[5].SetActive(false);
-        // Page 7 is not reset here, so it keeps whatever state it had.
         tuto[6].SetActive(false);
+        tuto[7].SetActive(false);
     }
 
     // Start is called before the first frame update

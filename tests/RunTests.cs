@@ -237,5 +237,10 @@ public class RunTests : Play
         Do("click Next", "wait 6.3");
         Assert.Null(Shows("Board/Tutorial/Tuto8"));
         Assert.Equal("\"1\"", Shows("Board/DayNum"));
+        // Left from page 8, the next run shows page 1 alone.
+        Do("click Pause", "click Home", "wait 1.1", "click Start", "wait 1.2", "click Next", "click Hire1", "click Line1/Slot0", "click Recipe0");
+        Do("click Next", "click Next", "click Next", "click Next", "click Pause", "click Home", "wait 1.1", "click Start", "wait 1.2");
+        Assert.Equal("tuto1", Shows("Board/Tutorial/Tuto1"));
+        Assert.Null(Shows("Board/Tutorial/Tuto8"));
     }
 }
