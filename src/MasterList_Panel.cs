@@ -147,8 +147,7 @@ public class MasterList_Panel : MonoBehaviour
 
         RecipeButton[MaValue.Inven + invenPlusDex].GetComponent<MasterList_Rb>().cTimeRun = false;
         RecipeButton[MaValue.Inven + invenPlusDex].GetComponent<MasterList_Rb>().cTime = 0;
-        // Uses speedValue captured at the last SetMaster, not the current upgraded speed.
-        RecipeButton[MaValue.Inven + invenPlusDex].GetComponent<MasterList_Rb>().cTimeSpeed = speedValue;
+        RecipeButton[MaValue.Inven + invenPlusDex].GetComponent<MasterList_Rb>().cTimeSpeed = MaValue.speed + speedPlusDex;
         RecipeLearnCheck[MaValue.Inven + invenPlusDex] = false;
 
         invenPlusDex++;

@@ -63,5 +63,15 @@ public class RuleTests : Play
                 Assert.Equal("Chure button", Shows("Board/Chure"));
             Assert.Null(Shows("Board/Reward"));
         }
+        // A slot opened after a speed pick cooks at the line's shown speed, as the others do.
+        MasterList_Panel panel = Get<MasterList_Panel>("Board/Bottom/MasterList/Line1");
+        panel.upMasterSpeed();
+        panel.upMasterInven();
+        float speed = float.Parse(Shows("Board/Bottom/MasterList/Line1/Speed").Trim('"'));
+        for (int s = 0; s < 6; s++)
+        {
+            if (Shows("Board/Bottom/MasterList/Line1/Slot" + s) == "plus button")
+                Assert.Equal(speed, Get<MasterList_Rb>("Board/Bottom/MasterList/Line1/Slot" + s).cTimeSpeed);
+        }
     }
 }
