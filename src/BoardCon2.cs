@@ -108,6 +108,7 @@ public class BoardCon2 : MonoBehaviour
 
         coinAniCheck = false;
         bFaceSprite.sprite = face1;
+        inGameMusic.pitch = 1;
 
         wave0 = 8;
         wave1 = 0;

@@ -93,6 +93,12 @@ public class MasterList_Panel : MonoBehaviour
                 Singleton.Instance.LearnRecipeDone = false;
             }
         }
+        else if (!BottomAreaCon.recipePanel.activeSelf)
+        {
+            // The recipe panel closed without a buy, so no slot waits; a later buy on another
+            // line must not land here.
+            LearnButtonNum = -1;
+        }
 
         if(masterWorking == true)
         {

@@ -83,6 +83,7 @@ public class heartCon : MonoBehaviour
     {
         aniCheck = false;
         waitCount = 0;
+        speedAccel = 0.01f;
         Singleton.Instance.mealEnd[guestNum] = true;
         this.transform.position = baseP;
         this.transform.localScale = new Vector3(0, 0, 0);

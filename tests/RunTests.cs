@@ -84,6 +84,10 @@ public class RunTests : Play
         Assert.NotNull(Shows("Board/Bottom/Recipes"));
         Do("key escape", "key escape");
         Assert.Null(Shows("Board/Bottom/Recipes"));
+        Singleton.Instance.inGameMoney = 130;
+        Do("click Hire2", "click Line2/Slot0", "click Recipe5", "wait 0.1");
+        Assert.Equal("recipe5 button", Shows("Board/Bottom/MasterList/Line2/Slot0"));
+        Assert.Equal("plus button", Shows("Board/Bottom/MasterList/Line1/Slot0"));
         Do("click Line1/Slot0", "click Recipe3", "wait 0.1");
         Assert.Equal("recipe3 button", Shows("Board/Bottom/MasterList/Line1/Slot0"));
         Assert.Null(Shows("Board/Bottom/Recipes"));
@@ -202,6 +206,7 @@ public class RunTests : Play
         Do("click Start", "wait 1.1");
         Assert.True(Singleton.Instance.GameStart);
         Assert.Null(Shows("Board/GameOver"));
+        Assert.Equal("music=inGameBgm", Shows("Board/Music"));
     }
 
     [Fact]
