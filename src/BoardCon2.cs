@@ -99,7 +99,7 @@ public class BoardCon2 : MonoBehaviour
         daySpeed = 1.2f;
         Singleton.Instance.inGameDay = -1;
 
-        Singleton.Instance.angryPlisIncre = 0.0006f;
+        Singleton.Instance.angryPlusIncre = 0.0006f;
 
         timeNeedle.rotation = Quaternion.Euler(0, 0, 0);
 
@@ -134,9 +134,9 @@ public class BoardCon2 : MonoBehaviour
                 if (Singleton.Instance.inGameDay % 6 == 0)
                 {
                     exday = Singleton.Instance.inGameDay;
-                    // angryPlus is raised by angryPlisIncre (reset to 0.0006 on disable), so anger
+                    // angryPlus is raised by angryPlusIncre (reset to 0.0006 on disable), so anger
                     // builds faster as days pass.
-                    Singleton.Instance.angryPlus += Singleton.Instance.angryPlisIncre;
+                    Singleton.Instance.angryPlus += Singleton.Instance.angryPlusIncre;
                 }
             }
         }

@@ -14,12 +14,12 @@ public class DataCon : MonoBehaviour
 
         // Saved values, once there are any, replace the defaults.
         string values = PlayerPrefs.HasKey("masterValue") ? PlayerPrefs.GetString("masterValue") : Resources.Load<TextAsset>("MasterValue").text;
-        Singleton.Instance.List_MaVlue = JsonUtility.FromJson<Class_MasterValue>(values);
+        Singleton.Instance.List_MaValue = JsonUtility.FromJson<Class_MasterValue>(values);
     }
 
     public void exitMasterCollect()
     {
-        PlayerPrefs.SetString("masterValue", JsonUtility.ToJson(Singleton.Instance.List_MaVlue));
+        PlayerPrefs.SetString("masterValue", JsonUtility.ToJson(Singleton.Instance.List_MaValue));
         PlayerPrefs.Save();
     }
 }

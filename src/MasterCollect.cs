@@ -11,9 +11,9 @@ public class MasterCollect : MonoBehaviour
     public Image[] tab = new Image[3];
     public GameObject market;
 
-    List<MasterCollect_pannel> collectPanell = new List<MasterCollect_pannel>();
+    List<MasterCollect_pannel> collectPanels = new List<MasterCollect_pannel>();
     List<lang_ko> maInfoLang = new List<lang_ko>();
-    List<masterValue> maVlue = new List<masterValue>();
+    List<masterValue> maValue = new List<masterValue>();
     List<inDex_Master> maId = new List<inDex_Master>();
 
     public DataCon savePalnB;
@@ -67,7 +67,7 @@ public class MasterCollect : MonoBehaviour
         Singleton.Instance.linCat.Add(PlayerPrefs.GetInt("lineCat2"));
 
         maInfoLang = Singleton.Instance.List_MaLang.lang_ko;            //마스터 이름 스토리 가져옴
-        maVlue = Singleton.Instance.List_MaVlue.masterValue;            //마스터 밸류(능력치)값 가져옴
+        maValue = Singleton.Instance.List_MaValue.masterValue;            //마스터 밸류(능력치)값 가져옴
         maId = Singleton.Instance.List_MaIdList.masterIndex;            //마스터 아이콘 인덱스(이미지) 가져옴
 
         tabFace[0].sprite = so_mFsprite.mFbase[Singleton.Instance.linCat[0]];
@@ -82,19 +82,19 @@ public class MasterCollect : MonoBehaviour
         {
             GameObject clone;
             clone = Instantiate(MaShopPanel, new Vector3(0, 0, 0), Quaternion.identity, ContentPanel.transform);
-            collectPanell.Add(clone.GetComponent<MasterCollect_pannel>());
-            collectPanell[i].invenText.text = maVlue[i].Inven + "";
-            collectPanell[i].speedText.text = maVlue[i].speed + "";
-            collectPanell[i].MaId = i;                                      //마스터 ㅇ디..
-            if (maVlue[i].Lock == true)
+            collectPanels.Add(clone.GetComponent<MasterCollect_pannel>());
+            collectPanels[i].invenText.text = maValue[i].Inven + "";
+            collectPanels[i].speedText.text = maValue[i].speed + "";
+            collectPanels[i].MaId = i;                                      //마스터 ㅇ디..
+            if (maValue[i].Lock == true)
             {
-                collectPanell[i].potrait.sprite = so_mFsprite.mFbase[i];      //마스터 얼굴 이미지
-                collectPanell[i].GetComponent<Image>().sprite = lockPanel; //자물쇠 패널
+                collectPanels[i].potrait.sprite = so_mFsprite.mFbase[i];      //마스터 얼굴 이미지
+                collectPanels[i].GetComponent<Image>().sprite = lockPanel; //자물쇠 패널
             }
             else
             {
-                collectPanell[i].potrait.sprite = so_mFsprite.mFbase[i];      //마스터 얼굴 이미지
-                collectPanell[i].GetComponent<Image>().sprite = unlockPanel; //잠금해제
+                collectPanels[i].potrait.sprite = so_mFsprite.mFbase[i];      //마스터 얼굴 이미지
+                collectPanels[i].GetComponent<Image>().sprite = unlockPanel; //잠금해제
             }
         }
         // The screen builds its panels and then hides itself. This triggers OnDisable, which calls
@@ -106,7 +106,7 @@ public class MasterCollect : MonoBehaviour
     {
         if (so_collecID.doUpdate == true)
         {
-            if (maVlue[so_collecID.idNum].Lock == false)           //잠금 해제 됬을 시 보여질 판넬 활성화
+            if (maValue[so_collecID.idNum].Lock == false)           //잠금 해제 됬을 시 보여질 판넬 활성화
             {
                 invenUpButton.interactable = true;
                 speedUpButton.interactable = true;
@@ -117,7 +117,7 @@ public class MasterCollect : MonoBehaviour
                     upgradeMasterPanel.SetActive(true);
                 }
                 // Upgrades cap at level 2. Cost here is level*5000, so level 1 costs 5000.
-                if (maVlue[so_collecID.idNum].Inven >= 2)
+                if (maValue[so_collecID.idNum].Inven >= 2)
                 {
                     invenUpButton.interactable = false;
                     invenUpButtonTxt.text = "MAX";
@@ -125,10 +125,10 @@ public class MasterCollect : MonoBehaviour
                 else
                 {
                     invenUpButton.interactable = true;
-                    invenUpCost = maVlue[so_collecID.idNum].Inven * 5000;
+                    invenUpCost = maValue[so_collecID.idNum].Inven * 5000;
                     invenUpButtonTxt.text = invenUpCost + "";
                 }
-                if (maVlue[so_collecID.idNum].speed >= 2)
+                if (maValue[so_collecID.idNum].speed >= 2)
                 {
                     speedUpButton.interactable = false;
                     speedUpButtonTxt.text = "MAX";
@@ -136,7 +136,7 @@ public class MasterCollect : MonoBehaviour
                 else
                 {
                     speedUpButton.interactable = true;
-                    speedUpCost = maVlue[so_collecID.idNum].speed * 5000;
+                    speedUpCost = maValue[so_collecID.idNum].speed * 5000;
                     speedUpButtonTxt.text = speedUpCost + "";
                 }
 
@@ -168,11 +168,11 @@ public class MasterCollect : MonoBehaviour
 
                 // Unlock price sums i*5000 for i = 1..Inven, plus the same for speed. Example:
                 // Inven 2 and speed 1 gives 15000+5000 = 20000 gold, and 20000/2000 = 10 diamonds.
-                for (int i = 1; i < (maVlue[so_collecID.idNum].Inven + 1); i++)
+                for (int i = 1; i < (maValue[so_collecID.idNum].Inven + 1); i++)
                 {
                     goldIndex2 += (i * 5000);
                 }
-                for (int i = 1; i < (maVlue[so_collecID.idNum].speed + 1); i++)
+                for (int i = 1; i < (maValue[so_collecID.idNum].speed + 1); i++)
                 {
                     goldIndex2 += (i * 5000);
                 }
@@ -187,8 +187,8 @@ public class MasterCollect : MonoBehaviour
                 story.text = "출근 준비 중!";                                       //마스터 결제창 스토리 보여주기
             }
 
-            invenTxt.text = maVlue[so_collecID.idNum].Inven + "";                                   //수납력 보여주기
-            speedTxt.text = maVlue[so_collecID.idNum].speed + "";                                   //속도 보여주기
+            invenTxt.text = maValue[so_collecID.idNum].Inven + "";                                   //수납력 보여주기
+            speedTxt.text = maValue[so_collecID.idNum].speed + "";                                   //속도 보여주기
             so_collecID.doUpdate = false;
         }
     }
@@ -208,12 +208,12 @@ public class MasterCollect : MonoBehaviour
         if (PlayerPrefs.GetInt("goldMoney") >= invenUpCost) //인벤토리 업 시 컷코스트
         {
             // The new level is taken from the panel's text plus one. That text must stay in step
-            // with maVlue.
-            int invenup = System.Convert.ToInt32(collectPanell[so_collecID.idNum].invenText.text);
+            // with maValue.
+            int invenup = System.Convert.ToInt32(collectPanels[so_collecID.idNum].invenText.text);
             invenup = invenup + 1;
-            collectPanell[so_collecID.idNum].invenText.text = invenup + "";
-            maVlue[so_collecID.idNum].Inven = invenup;
-            Singleton.Instance.List_MaVlue.masterValue[so_collecID.idNum].Inven = invenup;
+            collectPanels[so_collecID.idNum].invenText.text = invenup + "";
+            maValue[so_collecID.idNum].Inven = invenup;
+            Singleton.Instance.List_MaValue.masterValue[so_collecID.idNum].Inven = invenup;
             int money = PlayerPrefs.GetInt("goldMoney") - invenUpCost;
             PlayerPrefs.SetInt("goldMoney", money);
             so_collecID.doUpdate = true;
@@ -229,11 +229,11 @@ public class MasterCollect : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("goldMoney") >= speedUpCost)
         {
-            int spdup = System.Convert.ToInt32(collectPanell[so_collecID.idNum].speedText.text);
+            int spdup = System.Convert.ToInt32(collectPanels[so_collecID.idNum].speedText.text);
             spdup = spdup + 1;
-            collectPanell[so_collecID.idNum].speedText.text = spdup + "";
-            maVlue[so_collecID.idNum].speed = spdup;
-            Singleton.Instance.List_MaVlue.masterValue[so_collecID.idNum].speed = spdup;
+            collectPanels[so_collecID.idNum].speedText.text = spdup + "";
+            maValue[so_collecID.idNum].speed = spdup;
+            Singleton.Instance.List_MaValue.masterValue[so_collecID.idNum].speed = spdup;
             int money = PlayerPrefs.GetInt("goldMoney") - speedUpCost;
             PlayerPrefs.SetInt("goldMoney", money);
             so_collecID.doUpdate = true;
@@ -252,9 +252,9 @@ public class MasterCollect : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("goldMoney") >= goldIndex2)
         {
-            collectPanell[so_collecID.idNum].GetComponent<Image>().sprite = unlockPanel;  //잠금해제 판넬로 변경함
-            Singleton.Instance.List_MaVlue.masterValue[so_collecID.idNum].Lock = false;
-            maVlue[so_collecID.idNum].Lock = false;
+            collectPanels[so_collecID.idNum].GetComponent<Image>().sprite = unlockPanel;  //잠금해제 판넬로 변경함
+            Singleton.Instance.List_MaValue.masterValue[so_collecID.idNum].Lock = false;
+            maValue[so_collecID.idNum].Lock = false;
             int money = PlayerPrefs.GetInt("goldMoney") - goldIndex2;
             PlayerPrefs.SetInt("goldMoney", money);
             so_collecID.doUpdate = true;
@@ -270,8 +270,8 @@ public class MasterCollect : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("greenDia") >= diaIndex2)
         {
-            collectPanell[so_collecID.idNum].GetComponent<Image>().sprite = unlockPanel;  //잠금해제 판넬로 변경함
-            Singleton.Instance.List_MaVlue.masterValue[so_collecID.idNum].Lock = false;
+            collectPanels[so_collecID.idNum].GetComponent<Image>().sprite = unlockPanel;  //잠금해제 판넬로 변경함
+            Singleton.Instance.List_MaValue.masterValue[so_collecID.idNum].Lock = false;
             int money = PlayerPrefs.GetInt("greenDia") - diaIndex2;
             PlayerPrefs.SetInt("greenDia", money);
             so_collecID.doUpdate = true;
@@ -351,10 +351,10 @@ public class MasterCollect : MonoBehaviour
         hireButton.interactable = false;
         hireButtonTxt.text = "고용중";
 
-        invenTxt.text = maVlue[aa].Inven + "";
-        speedTxt.text = maVlue[aa].speed + "";
+        invenTxt.text = maValue[aa].Inven + "";
+        speedTxt.text = maValue[aa].speed + "";
 
-        if (maVlue[aa].Inven >= 2)
+        if (maValue[aa].Inven >= 2)
         {
             invenUpButton.interactable = false;
             invenUpButtonTxt.text = "MAX";
@@ -362,10 +362,10 @@ public class MasterCollect : MonoBehaviour
         else
         {
             invenUpButton.interactable = true;
-            invenUpButtonTxt.text = (maVlue[aa].Inven * 1500) + "";
-            invenUpCost = maVlue[aa].Inven * 1500;
+            invenUpButtonTxt.text = (maValue[aa].Inven * 1500) + "";
+            invenUpCost = maValue[aa].Inven * 1500;
         }
-        if (maVlue[aa].speed >= 2)
+        if (maValue[aa].speed >= 2)
         {
             speedUpButton.interactable = false;
             speedUpButtonTxt.text = "MAX";
@@ -373,8 +373,8 @@ public class MasterCollect : MonoBehaviour
         else
         {
             speedUpButton.interactable = true;
-            speedUpButtonTxt.text = (maVlue[aa].speed * 1000) + "";
-            speedUpCost = maVlue[aa].speed * 1000;
+            speedUpButtonTxt.text = (maValue[aa].speed * 1000) + "";
+            speedUpCost = maValue[aa].speed * 1000;
         }
     }
 }

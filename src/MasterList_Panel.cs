@@ -178,7 +178,7 @@ public class MasterList_Panel : MonoBehaviour
     {
   
         MaId = Singleton.Instance.List_MaIdList.masterIndex[Singleton.Instance.linCat[PanelLineNum]];
-        MaValue = Singleton.Instance.List_MaVlue.masterValue[Singleton.Instance.linCat[PanelLineNum]];
+        MaValue = Singleton.Instance.List_MaValue.masterValue[Singleton.Instance.linCat[PanelLineNum]];
         MaLang = Singleton.Instance.List_MaLang.lang_ko[Singleton.Instance.linCat[PanelLineNum]];
 
         invenValue = MaValue.Inven + invenPlusDex;
@@ -226,7 +226,7 @@ public class MasterList_Panel : MonoBehaviour
     /// An unlearned slot opens recipe selection; a learned one starts cooking if the line is not
     /// holding a finished dish.
     /// </summary>
-    public void buttonActionCehck(int num)
+    public void buttonActionCheck(int num)
     {
         if (RecipeLearnCheck[num] == false)
         {
@@ -274,7 +274,7 @@ public class MasterList_Panel : MonoBehaviour
 
     public void Click_ButtonPlustRecipe(int num)
     {
-        buttonActionCehck(num);
+        buttonActionCheck(num);
     }
 
 

@@ -41,8 +41,8 @@ public class RecipeCon : MonoBehaviour
         }
     }
 
-    public void bClick_recipe0(int RnumBer)
+    public void bClick_recipe0(int rNum)
     {             
-        RecipeUpdate(RnumBer);
+        RecipeUpdate(rNum);
     }
 }

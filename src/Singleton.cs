@@ -13,7 +13,7 @@ public class Singleton
     //-----------time--------------------
     public float angryMinus = 0.12f;
     public float angryPlus =  0.008f;
-    public float angryPlisIncre = 0.0006f;
+    public float angryPlusIncre = 0.0006f;
     public bool tutorialRun;
     public bool tutorialRun2;
     public bool GameStart;
@@ -46,7 +46,7 @@ public class Singleton
 
     public bool[] ableEat = new bool[9];
     public bool[] EatDone = new bool[9];
-    public int[] oderRecipe = new int[10];
+    public int[] orderRecipe = new int[10];
 
     public bool[] mealEnd = new bool[9];
     public int ableWorkCount = 9;
@@ -81,7 +81,7 @@ public class Singleton
     //------------셰프 레시피
 
     public Class_MasterId List_MaIdList;
-    public Class_MasterValue List_MaVlue;
+    public Class_MasterValue List_MaValue;
     public Class_MasterLang List_MaLang;
 
     //----------------------------------------

@@ -26,7 +26,7 @@ public class guestCon : MonoBehaviour
         Singleton.Instance.mealEnd[guestNum] = false;
         Singleton.Instance.ableEat[guestNum] = false;
         Singleton.Instance.EatDone[guestNum] = false;
-        Singleton.Instance.oderRecipe[guestNum] = -1;
+        Singleton.Instance.orderRecipe[guestNum] = -1;
         ChureOn = false;
         orderImage.sprite = null;
     }
@@ -36,10 +36,10 @@ public class guestCon : MonoBehaviour
         Singleton s = Singleton.Instance;
 
         // openSushi is filled after the slot is activated, so the order is taken here.
-        if (ableWork && s.oderRecipe[guestNum] == -1)
+        if (ableWork && s.orderRecipe[guestNum] == -1)
         {
-            s.oderRecipe[guestNum] = openSushi[Random.Range(0, 10)];
-            orderImage.sprite = so_tSushi.tS[s.oderRecipe[guestNum]];
+            s.orderRecipe[guestNum] = openSushi[Random.Range(0, 10)];
+            orderImage.sprite = so_tSushi.tS[s.orderRecipe[guestNum]];
             s.ableEat[guestNum] = true;
         }
 
@@ -51,7 +51,7 @@ public class guestCon : MonoBehaviour
             }
             for (int i = 0; i < 3 && s.ableEat[guestNum]; i++)
             {
-                if (s.cookingDone[i] && s.cookingRecipe[i] == s.oderRecipe[guestNum])
+                if (s.cookingDone[i] && s.cookingRecipe[i] == s.orderRecipe[guestNum])
                 {
                     // Taking the dish frees the line to cook again.
                     s.cookingDone[i] = false;

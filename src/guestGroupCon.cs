@@ -10,7 +10,7 @@ public class guestGroupCon : MonoBehaviour
     public GameObject[] guest = new GameObject[9];
     private Component[] GuestCon = new guestCon[9];                                                         //손님 게임오브젝트 슬롯용
     
-    private Class_Phase suhiRepertory = new Class_Phase();
+    private Class_Phase sushiRepertory = new Class_Phase();
 
     private float exDay;
     private int rangeCount;
@@ -37,20 +37,20 @@ public class guestGroupCon : MonoBehaviour
     List<int> openSushiPhase2;
     List<int> openSushiPhase3;
 
-    private AudioSource GeustBgm;
+    private AudioSource GuestBgm;
     public AudioClip chureSound;
     public AudioClip enterGeustSound;
 
     // Start is called before the first frame update
     void Start()
     {
-        GeustBgm = GetComponent<AudioSource>();
+        GuestBgm = GetComponent<AudioSource>();
 
         if (Singleton.Instance.List_inGamePhase != null)
         {
             indexPhase = Singleton.Instance.List_inGamePhase;
         }
-        makeSushiRpertory();
+        makeSushiRepertory();
         
         for (int i = 0; i < GuestCon.Length; i++)
         {
@@ -87,9 +87,9 @@ public class guestGroupCon : MonoBehaviour
             randomGuest = 0;
             randomRange = 0;
 
-            // This must be reset before makeSushiRpertory, which writes into every slot again.
+            // This must be reset before makeSushiRepertory, which writes into every slot again.
             openSushi = new int[] { -1, -1, -1, -1, -1, -1, -1, -1, -1, -1 };
-            makeSushiRpertory();
+            makeSushiRepertory();
 
             Singleton.Instance.ableWorkCount = guest.Length;
             Singleton.Instance.GuestGenerator_Initialize = false;
@@ -111,11 +111,11 @@ public class guestGroupCon : MonoBehaviour
             {
                 guestFactoryCount = 2;
             }
-            // Every 50th day raises angryPlisIncre a little. Day 0 also matches, since 0 % 50 ==
+            // Every 50th day raises angryPlusIncre a little. Day 0 also matches, since 0 % 50 ==
             // 0.
             if (exDay % 50 == 0)
             {
-                Singleton.Instance.angryPlisIncre += 0.0001f;
+                Singleton.Instance.angryPlusIncre += 0.0001f;
             }
             if (Singleton.Instance.tutorialRun2 == true)
                 Singleton.Instance.tutorialRun = true;
@@ -123,18 +123,18 @@ public class guestGroupCon : MonoBehaviour
     }
 
     /// <summary>
-    /// Rebuilds suhiRepertory. Each phase list is drawn from without replacement, so each block
+    /// Rebuilds sushiRepertory. Each phase list is drawn from without replacement, so each block
     /// becomes a permutation of its own ids. Each day row of indexPhase is then translated through
     /// openSushi.
     /// </summary>
-    void makeSushiRpertory()
+    void makeSushiRepertory()
     {
         MaxCount2 = 0;
         openSushiPhase1 = new List<int> { 0, 1, 2, 3 };
         openSushiPhase2 = new List<int> { 4, 5 };
         openSushiPhase3 = new List<int> { 6, 7, 8, 9 };
 
-        suhiRepertory.inDex_Phase.Clear();
+        sushiRepertory.inDex_Phase.Clear();
 
         if (openSushiPhase1.Count != 0)
         {
@@ -217,7 +217,7 @@ public class guestGroupCon : MonoBehaviour
             {
                 openSushi2.sushiPro[j] = openSushi[indexPhase.inDex_Phase[i].sushiPro[j]];
             }
-            suhiRepertory.inDex_Phase.Add(openSushi2);
+            sushiRepertory.inDex_Phase.Add(openSushi2);
 
             openSushi2.sushiPro.Initialize();
         }
@@ -239,7 +239,7 @@ public class guestGroupCon : MonoBehaviour
             if (guest[i].GetComponent<guestCon>().ableWork == false)
                 rangeCount += 1;
             // Days beyond the repertory reuse the last day row.
-            if (suhiRepertory.inDex_Phase.Count > Singleton.Instance.inGameDay)
+            if (sushiRepertory.inDex_Phase.Count > Singleton.Instance.inGameDay)
             {
                 if (rangeCount * randomRange < randomGuest && randomGuest <= (rangeCount + 1) * randomRange)
                 {
@@ -247,7 +247,7 @@ public class guestGroupCon : MonoBehaviour
                     enterGuestSound();
                     for (int j = 0; j < 10; j++)
                     {
-                        guest[i].GetComponent<guestCon>().openSushi[j] = suhiRepertory.inDex_Phase[Singleton.Instance.inGameDay].sushiPro[j];
+                        guest[i].GetComponent<guestCon>().openSushi[j] = sushiRepertory.inDex_Phase[Singleton.Instance.inGameDay].sushiPro[j];
                     }
                     guest[i].GetComponent<guestCon>().ableWork = true;
                     Singleton.Instance.ableWorkCount -= 1;
@@ -262,7 +262,7 @@ public class guestGroupCon : MonoBehaviour
                     enterGuestSound();
                     for (int j = 0; j < 10; j++)
                     {
-                        guest[i].GetComponent<guestCon>().openSushi[j] = suhiRepertory.inDex_Phase[suhiRepertory.inDex_Phase.Count - 1].sushiPro[j];
+                        guest[i].GetComponent<guestCon>().openSushi[j] = sushiRepertory.inDex_Phase[sushiRepertory.inDex_Phase.Count - 1].sushiPro[j];
                     }
                     guest[i].GetComponent<guestCon>().ableWork = true;
                     Singleton.Instance.ableWorkCount -= 1;
@@ -299,8 +299,8 @@ public class guestGroupCon : MonoBehaviour
         if (Singleton.Instance.soundOnOff == true)
         {
             // The clip is assigned before PlayOneShot plays it.
-            GeustBgm.clip = enterGeustSound;
-            GeustBgm.PlayOneShot(GeustBgm.clip);
+            GuestBgm.clip = enterGeustSound;
+            GuestBgm.PlayOneShot(GuestBgm.clip);
         }
     }
 
@@ -308,8 +308,8 @@ public class guestGroupCon : MonoBehaviour
     {
         if (Singleton.Instance.soundOnOff == true)
         {
-            GeustBgm.clip = chureSound;
-            GeustBgm.PlayOneShot(GeustBgm.clip);
+            GuestBgm.clip = chureSound;
+            GuestBgm.PlayOneShot(GuestBgm.clip);
         }
     }
 }

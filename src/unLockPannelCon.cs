@@ -13,7 +13,7 @@ public class unLockPannelCon : MonoBehaviour
     public Text name;
     public Animator popupAnimator;
 
-    private inDex_Master Maid;
+    private inDex_Master MaId;
 
     public Image[] sushiImage = new Image[8];
 

@@ -45,8 +45,8 @@ public class weekRewardCon : MonoBehaviour
         {
             for (int i = 0; i < 3; i++)
             {
-                catInven[i] = Singleton.Instance.List_MaVlue.masterValue[Singleton.Instance.linCat[i]].Inven;
-                catSpeed[i] = Singleton.Instance.List_MaVlue.masterValue[Singleton.Instance.linCat[i]].speed;
+                catInven[i] = Singleton.Instance.List_MaValue.masterValue[Singleton.Instance.linCat[i]].Inven;
+                catSpeed[i] = Singleton.Instance.List_MaValue.masterValue[Singleton.Instance.linCat[i]].speed;
             }
             setInitailize = false;
         }
