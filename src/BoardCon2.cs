@@ -32,8 +32,8 @@ public class BoardCon2 : MonoBehaviour
     public RectTransform timeNeedle;
 
     public RectTransform MoneyCoin;
-    private bool coinAniCheck;
-    private bool coinAniCheck2;
+    private bool coinGrowing;
+    private bool coinShrinking;
 
     public Image angrtBar;
 
@@ -41,9 +41,9 @@ public class BoardCon2 : MonoBehaviour
     private int exday;
     private float addSec;
 
-    private int wave0;
-    private float wave1;
-    private float wave2;
+    private int waveSpeed;
+    private float wavePhase;
+    private float waveOffset;
 
     private float daySpeed;
 
@@ -66,17 +66,17 @@ public class BoardCon2 : MonoBehaviour
         // about 20 s before the first tick.
         addSec = -31f;
 
-        coinAniCheck = false;
-        coinAniCheck2 = false;
+        coinGrowing = false;
+        coinShrinking = false;
         bFaceSprite = boardFace.GetComponent<Image>();
         bFaceTransform = boardFace.GetComponent<RectTransform>();
 
         angrtBar.fillAmount = Singleton.Instance.angryGauge;
         angrySlider.value = Singleton.Instance.angryGauge;
 
-        wave0 = 8;
-        wave1 = 0;
-        wave2 = 0;
+        waveSpeed = 8;
+        wavePhase = 0;
+        waveOffset = 0;
 
         // Starts inactive after caching components, so OnEnable and OnDisable mark each run's
         // start and end.
@@ -106,13 +106,13 @@ public class BoardCon2 : MonoBehaviour
         Singleton.Instance.ChureOn = false;
         chureButton.interactable = true;
 
-        coinAniCheck = false;
+        coinGrowing = false;
         bFaceSprite.sprite = face1;
         inGameMusic.pitch = 1;
 
-        wave0 = 8;
-        wave1 = 0;
-        wave2 = 0;
+        waveSpeed = 8;
+        wavePhase = 0;
+        waveOffset = 0;
     }
 
     
@@ -152,16 +152,16 @@ public class BoardCon2 : MonoBehaviour
     }
 
     /// <summary>
-    /// Face pulse speed wave0 and music pitch step up per quarter of the gauge; the sprite check
-    /// keeps each band's changes to a single time on entry.
+    /// The face's pulse speed (waveSpeed) and music pitch step up per quarter of the gauge; the
+    /// sprite check keeps each band's changes to a single time on entry.
     /// </summary>
     public void angryGauge()
     {
-        wave1 += wave0 * Time.deltaTime;
+        wavePhase += waveSpeed * Time.deltaTime;
         // Sin over 10 keeps the pulse within ±0.1 of the base scale 3.3.
-        wave2 = Mathf.Sin(wave1) / 10;
+        waveOffset = Mathf.Sin(wavePhase) / 10;
 
-        this.bFaceTransform.localScale = new Vector3(3.3f + wave2, 3.3f + wave2, 1);
+        this.bFaceTransform.localScale = new Vector3(3.3f + waveOffset, 3.3f + waveOffset, 1);
 
         if (Singleton.Instance.minusAngry)
         {
@@ -184,28 +184,28 @@ public class BoardCon2 : MonoBehaviour
             inGameMusic.pitch = 1;
             bFaceSprite.sprite = face1;
             bFaceTransform.localScale = new Vector3(3.3f, 3.3f, 1);
-            wave0 = 8;
+            waveSpeed = 8;
         }
 
         if (Singleton.Instance.angryGauge >= 0.25f && Singleton.Instance.angryGauge < 0.5f && bFaceSprite.sprite != face2)
         {
             inGameMusic.pitch = 1.25f;
             bFaceSprite.sprite = face2;
-            wave0 = 12;
+            waveSpeed = 12;
         }
 
         if (Singleton.Instance.angryGauge >= 0.5f && Singleton.Instance.angryGauge < 0.75f && bFaceSprite.sprite != face3)
         {
             inGameMusic.pitch = 1.5f;
             bFaceSprite.sprite = face3;
-            wave0 = 16;
+            waveSpeed = 16;
         }
 
         if (Singleton.Instance.angryGauge >= 0.75f && bFaceSprite.sprite != face4)
         {
             inGameMusic.pitch = 1.75f;
             bFaceSprite.sprite = face4;
-            wave0 = 20;
+            waveSpeed = 20;
         }
 
         angrtBar.fillAmount = Singleton.Instance.angryGauge;
@@ -222,31 +222,31 @@ public class BoardCon2 : MonoBehaviour
     {
         if(Singleton.Instance.inGameMoney != exMoney)
         {
-            coinAniCheck = true;
+            coinGrowing = true;
             text_money.text = Singleton.Instance.inGameMoney + "";
             exMoney = Singleton.Instance.inGameMoney;
         }
 
         // Coin grows at 3 per second up to 1.1, then shrinks back to 0.9; a new change mid-shrink
         // can run both phases in one frame.
-        if (coinAniCheck)
+        if (coinGrowing)
         {
             MoneyCoin.localScale += new Vector3(3, 3, 3) * Time.deltaTime;
 
             if (MoneyCoin.localScale.x > 1.1)
             {
-                coinAniCheck2 = true;
-                coinAniCheck = false;
+                coinShrinking = true;
+                coinGrowing = false;
             }
         }
 
-        if (coinAniCheck2)
+        if (coinShrinking)
         {
             MoneyCoin.localScale -= new Vector3(3, 3, 3) * Time.deltaTime;
 
             if (MoneyCoin.localScale.x < 0.9)
             {
-                coinAniCheck2 = false;
+                coinShrinking = false;
                 MoneyCoin.localScale = new Vector3(0.9f, 0.9f, 0.9f);
             }
         }

@@ -33,9 +33,9 @@ public class MasterCollect : MonoBehaviour
 
     public GameObject LockMasterPanel;      //잠김 상태시 보여질 컨텐츠 패널
     public Text goldIndex;
-    int goldIndex2;
+    int goldCost;
     public Text diaIndex;
-    int diaIndex2;
+    int diaCost;
 
     public GameObject upgradeMasterPanel;   //해금됬을시 보여질 컨텐츠 패널
     public GameObject MaShopPanel;
@@ -158,8 +158,8 @@ public class MasterCollect : MonoBehaviour
             }
             else                                        //잠금 상태일시 보여질 판넬 활성화
             {
-                goldIndex2 = 0;
-                diaIndex2 = 0;
+                goldCost = 0;
+                diaCost = 0;
                 if (LockMasterPanel.activeSelf == false)
                 {
                     LockMasterPanel.SetActive(true);
@@ -170,16 +170,16 @@ public class MasterCollect : MonoBehaviour
                 // Inven 2 and speed 1 gives 15000+5000 = 20000 gold, and 20000/2000 = 10 diamonds.
                 for (int i = 1; i < (maValue[so_collecID.idNum].Inven + 1); i++)
                 {
-                    goldIndex2 += (i * 5000);
+                    goldCost += (i * 5000);
                 }
                 for (int i = 1; i < (maValue[so_collecID.idNum].speed + 1); i++)
                 {
-                    goldIndex2 += (i * 5000);
+                    goldCost += (i * 5000);
                 }
-                diaIndex2 = goldIndex2 / 2000;
+                diaCost = goldCost / 2000;
 
-                goldIndex.text = goldIndex2 + "";
-                diaIndex.text = diaIndex2 + "";
+                goldIndex.text = goldCost + "";
+                diaIndex.text = diaCost + "";
 
                 head.sprite = so_mFsprite.mFbase[so_collecID.idNum];                                     //마스터 결제창 얼굴 보여주기
                 body.sprite = so_mBsprite.mBsprite[maId[so_collecID.idNum].color];  //마스터 결제창 몸색 보여주기
@@ -246,16 +246,16 @@ public class MasterCollect : MonoBehaviour
     }
 
     /// <summary>
-    /// goldIndex2 is valid only after Update has drawn the locked view for this staff member.
+    /// goldCost is valid only after Update has drawn the locked view for this staff member.
     /// </summary>
     public void click_purchaseGold()
     {
-        if (PlayerPrefs.GetInt("goldMoney") >= goldIndex2)
+        if (PlayerPrefs.GetInt("goldMoney") >= goldCost)
         {
             collectPanels[so_collecID.idNum].GetComponent<Image>().sprite = unlockPanel;  //잠금해제 판넬로 변경함
             Singleton.Instance.List_MaValue.masterValue[so_collecID.idNum].Lock = false;
             maValue[so_collecID.idNum].Lock = false;
-            int money = PlayerPrefs.GetInt("goldMoney") - goldIndex2;
+            int money = PlayerPrefs.GetInt("goldMoney") - goldCost;
             PlayerPrefs.SetInt("goldMoney", money);
             so_collecID.doUpdate = true;
             Singleton.Instance.mainGoldDiaUpdate = true;
@@ -268,11 +268,11 @@ public class MasterCollect : MonoBehaviour
 
     public void click_puchaseDia()
     {
-        if (PlayerPrefs.GetInt("greenDia") >= diaIndex2)
+        if (PlayerPrefs.GetInt("greenDia") >= diaCost)
         {
             collectPanels[so_collecID.idNum].GetComponent<Image>().sprite = unlockPanel;  //잠금해제 판넬로 변경함
             Singleton.Instance.List_MaValue.masterValue[so_collecID.idNum].Lock = false;
-            int money = PlayerPrefs.GetInt("greenDia") - diaIndex2;
+            int money = PlayerPrefs.GetInt("greenDia") - diaCost;
             PlayerPrefs.SetInt("greenDia", money);
             so_collecID.doUpdate = true;
             Singleton.Instance.mainGoldDiaUpdate = true;
@@ -339,22 +339,22 @@ public class MasterCollect : MonoBehaviour
             upgradeMasterPanel.SetActive(true);
         }
 
-        int aa = Singleton.Instance.linCat[tabNum];
-        so_collecID.idNum = aa;
+        int idNum = Singleton.Instance.linCat[tabNum];
+        so_collecID.idNum = idNum;
         so_collecID.doUpdate = true;
-        head.sprite = so_mFsprite.mFbase[aa];
-        body.sprite = so_mBsprite.mBsprite[maId[aa].color];
-        name.text = maInfoLang[aa].name;
-        story.text = maInfoLang[aa].Story;
+        head.sprite = so_mFsprite.mFbase[idNum];
+        body.sprite = so_mBsprite.mBsprite[maId[idNum].color];
+        name.text = maInfoLang[idNum].name;
+        story.text = maInfoLang[idNum].Story;
 
         
         hireButton.interactable = false;
         hireButtonTxt.text = "고용중";
 
-        invenTxt.text = maValue[aa].Inven + "";
-        speedTxt.text = maValue[aa].speed + "";
+        invenTxt.text = maValue[idNum].Inven + "";
+        speedTxt.text = maValue[idNum].speed + "";
 
-        if (maValue[aa].Inven >= 2)
+        if (maValue[idNum].Inven >= 2)
         {
             invenUpButton.interactable = false;
             invenUpButtonTxt.text = "MAX";
@@ -362,10 +362,10 @@ public class MasterCollect : MonoBehaviour
         else
         {
             invenUpButton.interactable = true;
-            invenUpButtonTxt.text = (maValue[aa].Inven * 1500) + "";
-            invenUpCost = maValue[aa].Inven * 1500;
+            invenUpButtonTxt.text = (maValue[idNum].Inven * 1500) + "";
+            invenUpCost = maValue[idNum].Inven * 1500;
         }
-        if (maValue[aa].speed >= 2)
+        if (maValue[idNum].speed >= 2)
         {
             speedUpButton.interactable = false;
             speedUpButtonTxt.text = "MAX";
@@ -373,8 +373,8 @@ public class MasterCollect : MonoBehaviour
         else
         {
             speedUpButton.interactable = true;
-            speedUpButtonTxt.text = (maValue[aa].speed * 1000) + "";
-            speedUpCost = maValue[aa].speed * 1000;
+            speedUpButtonTxt.text = (maValue[idNum].speed * 1000) + "";
+            speedUpCost = maValue[idNum].speed * 1000;
         }
     }
 }

@@ -102,16 +102,16 @@ public class MasterList_Panel : MonoBehaviour
 
         if(masterWorking == true)
         {
-            // cookingDone2 is raised by the button when its timer fills; clearing it here makes
-            // the unlock run once per cook.
-            if (Singleton.Instance.cookingDone2[PanelLineNum] == true)
+            // cookingDoneSignal is raised by the button when its timer fills; clearing it here
+            // makes the unlock run once per cook.
+            if (Singleton.Instance.cookingDoneSignal[PanelLineNum] == true)
             {
                 for(int i = 0; i < learnRecipeButton.Count;i++)
                 {
                     RecipeButton[learnRecipeButton[i]].GetComponent<Button>().interactable = true;
                 }
                 masterWorking = false;
-                Singleton.Instance.cookingDone2[PanelLineNum] = false;
+                Singleton.Instance.cookingDoneSignal[PanelLineNum] = false;
                 makeSushiBgm();
             }
         }
@@ -246,7 +246,7 @@ public class MasterList_Panel : MonoBehaviour
                 workingCircle.SetActive(true);
 
                 // Locks other learned slots so a line cooks one recipe at a time until
-                // cookingDone2 fires.
+                // cookingDoneSignal fires.
                 for (int i = 0; i < learnRecipeButton.Count; i++)
                 {
                     if (learnRecipeButton[i] != num)

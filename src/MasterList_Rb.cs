@@ -29,7 +29,7 @@ public class MasterList_Rb : MonoBehaviour
         // Assumes Singleton arrays hold an entry for PanelLineNum, which the panel sets before
         // this Start runs.
         Singleton.Instance.cookingDone[PanelLineNum] = false;
-        Singleton.Instance.cookingDone2[PanelLineNum] = false;
+        Singleton.Instance.cookingDoneSignal[PanelLineNum] = false;
     }
 
     // Update is called once per frame
@@ -51,7 +51,7 @@ public class MasterList_Rb : MonoBehaviour
                     {
                         cTimeImageCom.fillAmount = 1;
                         Singleton.Instance.cookingDone[PanelLineNum] = true;
-                        Singleton.Instance.cookingDone2[PanelLineNum] = true;
+                        Singleton.Instance.cookingDoneSignal[PanelLineNum] = true;
                         Singleton.Instance.cookingRecipe[PanelLineNum] = RecipeNum;
                         cTimeImage.SetActive(false);
                         cTime = 0;
@@ -77,7 +77,7 @@ public class MasterList_Rb : MonoBehaviour
     {
         cTimeImageCom.fillAmount = 0;
         Singleton.Instance.cookingDone[PanelLineNum] = false;
-        Singleton.Instance.cookingDone2[PanelLineNum] = false;
+        Singleton.Instance.cookingDoneSignal[PanelLineNum] = false;
         Singleton.Instance.cookingRecipe[PanelLineNum] = RecipeNum;
         cTimeImage.SetActive(false);
         cTime = 0;

@@ -15,7 +15,7 @@ public class Singleton
     public float angryPlus =  0.008f;
     public float angryPlusIncre = 0.0006f;
     public bool tutorialRun;
-    public bool tutorialRun2;
+    public bool tutorialOpen;
     public bool GameStart;
     //----------ingame----------
     public bool[] masterOnOff = new bool[3];
@@ -28,11 +28,11 @@ public class Singleton
     
 
     /// <summary>
-    /// cookingDone holds the line while a dish waits; cookingDone2 is a one-shot signal consumed by
-    /// the panel.
+    /// cookingDone holds the line while a dish waits; cookingDoneSignal is a one-shot signal
+    /// consumed by the panel.
     /// </summary>
     public bool[] cookingDone = new bool[3];
-    public bool[] cookingDone2 = new bool[3];
+    public bool[] cookingDoneSignal = new bool[3];
     public int[] cookingRecipe = new int[3];
 
     /// <summary>

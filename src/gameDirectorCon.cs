@@ -68,7 +68,7 @@ public class gameDirectorCon : MonoBehaviour
         gameOverPanel.SetActive(false);
         tutorial.SetActive(false);
         Singleton.Instance.tutorialRun = false;
-        Singleton.Instance.tutorialRun2 = false;
+        Singleton.Instance.tutorialOpen = false;
         Singleton.Instance.GameStart = false;
         Time.timeScale = 1;
     }

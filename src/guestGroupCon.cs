@@ -26,7 +26,7 @@ public class guestGroupCon : MonoBehaviour
     private int[] openSushi = { -1, -1, -1, -1, -1, -1, -1, -1, -1, -1 };
 
     private Class_Phase indexPhase;
-    private inDex_Phase openSushi2;
+    private inDex_Phase dayMenu;
 
     private int MaxCount;
     private int MaxCount2;
@@ -117,7 +117,7 @@ public class guestGroupCon : MonoBehaviour
             {
                 Singleton.Instance.angryPlusIncre += 0.0001f;
             }
-            if (Singleton.Instance.tutorialRun2 == true)
+            if (Singleton.Instance.tutorialOpen == true)
                 Singleton.Instance.tutorialRun = true;
         }
     }
@@ -211,15 +211,15 @@ public class guestGroupCon : MonoBehaviour
         // Each day row holds ten indices into openSushi, so every row value must be in 0..9.
         for (int i = 0; i < indexPhase.inDex_Phase.Count; i++)
         {
-            openSushi2 = new inDex_Phase();
+            dayMenu = new inDex_Phase();
 
             for (int j = 0; j < 10; j++)
             {
-                openSushi2.sushiPro[j] = openSushi[indexPhase.inDex_Phase[i].sushiPro[j]];
+                dayMenu.sushiPro[j] = openSushi[indexPhase.inDex_Phase[i].sushiPro[j]];
             }
-            sushiRepertory.inDex_Phase.Add(openSushi2);
+            sushiRepertory.inDex_Phase.Add(dayMenu);
 
-            openSushi2.sushiPro.Initialize();
+            dayMenu.sushiPro.Initialize();
         }
     }
 

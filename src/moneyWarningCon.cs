@@ -6,7 +6,7 @@ using UnityEngine;
 public class moneyWarningCon : MonoBehaviour
 {
 
-    private float wave1;
+    private float wavePhase;
     public soundCon warningSound;
 
     private void OnEnable()
@@ -19,16 +19,16 @@ public class moneyWarningCon : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        wave1 += 10f * Time.deltaTime;
-        if (wave1 < 2f)
+        wavePhase += 10f * Time.deltaTime;
+        if (wavePhase < 2f)
         {
-            this.transform.localScale = new Vector3((float)Mathf.Sin(wave1), (float)Mathf.Sin(wave1), 1);
+            this.transform.localScale = new Vector3((float)Mathf.Sin(wavePhase), (float)Mathf.Sin(wavePhase), 1);
         }
 
-        // Resetting wave1 here lets the next OnEnable replay from zero.
-        if (wave1 > 12)
+        // Resetting wavePhase here lets the next OnEnable replay from zero.
+        if (wavePhase > 12)
         {
-            wave1 = 0;
+            wavePhase = 0;
             this.gameObject.SetActive(false);
         }
     }

@@ -19,11 +19,11 @@ public class rayTest : MonoBehaviour
     void Update()
     {
         // Zero distance would make the direction NaN.
-        Vector3 origin2 = mainCamera.ScreenToWorldPoint(catHead.transform.position) - this.transform.position;
+        Vector3 toHead = mainCamera.ScreenToWorldPoint(catHead.transform.position) - this.transform.position;
 
-        float distance = origin2.magnitude;
+        float distance = toHead.magnitude;
 
-        direction = origin2 / distance;
+        direction = toHead / distance;
 
         this.transform.position += new Vector3(direction.x / 10, direction.y / 10);
     }

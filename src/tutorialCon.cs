@@ -15,9 +15,9 @@ public class tutorialCon : MonoBehaviour
 
     private void OnEnable()
     {
-        // tutorialRun is cleared at page 2, tutorialRun2 only at the end.
+        // tutorialRun is cleared at page 2, tutorialOpen only at the end.
         Singleton.Instance.tutorialRun = true;
-        Singleton.Instance.tutorialRun2 = true;
+        Singleton.Instance.tutorialOpen = true;
         tutoCount = 0;
         tuto2check = false;
         tuto3check = false;
@@ -148,7 +148,7 @@ public class tutorialCon : MonoBehaviour
     {
         tuto[7].SetActive(false);
         Singleton.Instance.tutorialRun = false;
-        Singleton.Instance.tutorialRun2 = false;
+        Singleton.Instance.tutorialOpen = false;
         this.gameObject.SetActive(false);
     }
 
