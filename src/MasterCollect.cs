@@ -80,8 +80,7 @@ public class MasterCollect : MonoBehaviour
 
         for (int i = 0; i < maInfoLang.Count; i++)
         {
-            GameObject clone;
-            clone = Instantiate(MaShopPanel, new Vector3(0, 0, 0), Quaternion.identity, ContentPanel.transform);
+            GameObject clone = Instantiate(MaShopPanel, new Vector3(0, 0, 0), Quaternion.identity, ContentPanel.transform);
             collectPanels.Add(clone.GetComponent<MasterCollect_pannel>());
             collectPanels[i].invenText.text = maValue[i].Inven + "";
             collectPanels[i].speedText.text = maValue[i].speed + "";

@@ -60,15 +60,15 @@ public class MasterList : MonoBehaviour
     /// </summary>
     void OnDisable()
     {
-        Button_MasterEmploy[0].gameObject.SetActive(true);
-        Button_MasterEmploy[1].gameObject.SetActive(true);
-        Button_MasterEmploy[2].gameObject.SetActive(true);
+        Button_MasterEmploy[0].SetActive(true);
+        Button_MasterEmploy[1].SetActive(true);
+        Button_MasterEmploy[2].SetActive(true);
     }
 
 
     public void Click_AddMaster1()
     {
-        Panel_MasterList[0].gameObject.SetActive(true);
+        Panel_MasterList[0].SetActive(true);
         Button_MasterEmploy[0].SetActive(false);
         Panel_MasterList[0].GetComponent<MasterList_Panel>().SetTopMaster();
         Singleton.Instance.masterOnOff[0] = true;
@@ -79,7 +79,7 @@ public class MasterList : MonoBehaviour
         if (Singleton.Instance.inGameMoney >= 80)
         {
             Singleton.Instance.inGameMoney -= 80;
-            Panel_MasterList[1].gameObject.SetActive(true);
+            Panel_MasterList[1].SetActive(true);
             Button_MasterEmploy[1].SetActive(false);
             Panel_MasterList[1].GetComponent<MasterList_Panel>().SetTopMaster();
             Singleton.Instance.masterOnOff[1] = true;
@@ -95,7 +95,7 @@ public class MasterList : MonoBehaviour
         if (Singleton.Instance.inGameMoney >= 120)
         {
             Singleton.Instance.inGameMoney -= 120;
-            Panel_MasterList[2].gameObject.SetActive(true);
+            Panel_MasterList[2].SetActive(true);
             Button_MasterEmploy[2].SetActive(false);
             Panel_MasterList[2].GetComponent<MasterList_Panel>().SetTopMaster();
             Singleton.Instance.masterOnOff[2] = true;

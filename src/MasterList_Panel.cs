@@ -108,7 +108,7 @@ public class MasterList_Panel : MonoBehaviour
             {
                 for(int i = 0; i < learnRecipeButton.Count;i++)
                 {
-                    RecipeButton[learnRecipeButton[i]].GetComponent<Button>().interactable = true;
+                    RecipeButton[learnRecipeButton[i]].interactable = true;
                 }
                 masterWorking = false;
                 Singleton.Instance.cookingDoneSignal[PanelLineNum] = false;
@@ -149,7 +149,7 @@ public class MasterList_Panel : MonoBehaviour
     {
         RecipeButton[MaValue.Inven + invenPlusDex].GetComponent<Image>().sprite = so_bSimage.bPlus;
         RecipeButton[MaValue.Inven + invenPlusDex].GetComponent<MasterList_Rb>().cTimeImageChange();
-        RecipeButton[MaValue.Inven + invenPlusDex].GetComponent<Button>().interactable = true;
+        RecipeButton[MaValue.Inven + invenPlusDex].interactable = true;
 
         RecipeButton[MaValue.Inven + invenPlusDex].GetComponent<MasterList_Rb>().cTimeRun = false;
         RecipeButton[MaValue.Inven + invenPlusDex].GetComponent<MasterList_Rb>().cTime = 0;
@@ -192,7 +192,7 @@ public class MasterList_Panel : MonoBehaviour
         {
             RecipeButton[i].GetComponent<Image>().sprite = so_bSimage.bPlus;
             RecipeButton[i].GetComponent<MasterList_Rb>().cTimeImageChange();
-            RecipeButton[i].GetComponent<Button>().interactable = true;
+            RecipeButton[i].interactable = true;
 
             RecipeButton[i].GetComponent<MasterList_Rb>().cTimeRun = false;
             RecipeButton[i].GetComponent<MasterList_Rb>().cTime = 0;
@@ -205,7 +205,7 @@ public class MasterList_Panel : MonoBehaviour
         {
             RecipeButton[i].GetComponent<Image>().sprite = so_bSimage.bBlock;
             RecipeButton[i].GetComponent<MasterList_Rb>().cTimeImageChange();
-            RecipeButton[i].GetComponent<Button>().interactable = false;
+            RecipeButton[i].interactable = false;
         }
 
         mPotrait.sprite = so_mFsprite.mFbase[MaValue.IdNum];
@@ -240,8 +240,8 @@ public class MasterList_Panel : MonoBehaviour
         {
             if (Singleton.Instance.cookingDone[PanelLineNum] == false)
             {
-                RecipeButton[num].GetComponent<MasterList_Rb>().cTimeImage.gameObject.SetActive(true);
-                RecipeButton[num].GetComponent<Button>().interactable = false;
+                RecipeButton[num].GetComponent<MasterList_Rb>().cTimeImage.SetActive(true);
+                RecipeButton[num].interactable = false;
                 RecipeButton[num].GetComponent<MasterList_Rb>().cTimeRun = true;
                 workingCircle.SetActive(true);
 
@@ -251,7 +251,7 @@ public class MasterList_Panel : MonoBehaviour
                 {
                     if (learnRecipeButton[i] != num)
                     {
-                        RecipeButton[learnRecipeButton[i]].GetComponent<Button>().interactable = false;
+                        RecipeButton[learnRecipeButton[i]].interactable = false;
                     }
                 }
                 masterWorking = true;

@@ -48,7 +48,7 @@ public class animationEvent : MonoBehaviour
 		{
 			gameDirect.watchRewardAd = false;
 		}
-		base.gameObject.SetActive(false);
+		this.gameObject.SetActive(false);
 	}
 
 	public void Event_MainToGmae()

@@ -76,7 +76,7 @@ public class guestGroupCon : MonoBehaviour
         {
             for (int i = 0; i < GuestCon.Length; i++)
             {
-                if (guest[i].gameObject.activeSelf)
+                if (guest[i].activeSelf)
                 {
                     guest[i].GetComponent<guestCon>().DoInitialize();
                 }
@@ -234,7 +234,7 @@ public class guestGroupCon : MonoBehaviour
         // ableWorkCount must equal the number of free slots, or the bands will not cover 0..1.
         randomRange = 1 / (float)Singleton.Instance.ableWorkCount;
 
-        for (int i = 0; i < 9; i++)
+        for (int i = 0; i < guest.Length; i++)
         {
             if (guest[i].GetComponent<guestCon>().ableWork == false)
                 rangeCount += 1;

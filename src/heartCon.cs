@@ -61,7 +61,7 @@ public class heartCon : MonoBehaviour
 
             // Speed is 1/speedAccel, rising from 100 toward 1000 units per second as speedAccel
             // drops by 0.00005 per frame.
-            this.transform.position += new Vector3(direction.x / speedAccel, direction.y / speedAccel) * Time.deltaTime; ;
+            this.transform.position += new Vector3(direction.x / speedAccel, direction.y / speedAccel) * Time.deltaTime;
 
             if (speedAccel > 0.001f)
             {

@@ -22,7 +22,7 @@ public class moneyWarningCon : MonoBehaviour
         wavePhase += 10f * Time.deltaTime;
         if (wavePhase < 2f)
         {
-            this.transform.localScale = new Vector3((float)Mathf.Sin(wavePhase), (float)Mathf.Sin(wavePhase), 1);
+            this.transform.localScale = new Vector3(Mathf.Sin(wavePhase), Mathf.Sin(wavePhase), 1);
         }
 
         // Resetting wavePhase here lets the next OnEnable replay from zero.
