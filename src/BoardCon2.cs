@@ -62,8 +62,8 @@ public class BoardCon2 : MonoBehaviour
         // drawn.
         exMoney = 1;
         exday = 0;
-        // Starts the first day at -31 rather than 0, so with daySpeed 1.2 the opening day lasts
-        // about 20 s before the first tick.
+        // Starts at -31, already past a day's -7.5, so the first tick (day 0) comes on the first
+        // frame the clock runs.
         addSec = -31f;
 
         coinGrowing = false;

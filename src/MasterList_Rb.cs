@@ -37,8 +37,8 @@ public class MasterList_Rb : MonoBehaviour
     {
         if (cTimeRun == true)
         {
-            // A finished dish not yet taken holds the timer; cookingDone is cleared outside these
-            // shown files.
+            // A finished dish not yet taken holds the timer; cookingDone is cleared when a guest
+            // takes it.
             if (Singleton.Instance.cookingDone[PanelLineNum] == false)
             {
                 if (Singleton.Instance.GameStart == true)

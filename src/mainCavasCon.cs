@@ -76,7 +76,7 @@ public class mainCavasCon : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.Escape))
         {
             if (!masterCollect.activeSelf && !market.activeSelf 
-                && !masterCollect.activeSelf && !optionPanel.activeSelf && !PhotoPanel2.activeSelf)
+                && !optionPanel.activeSelf && !PhotoPanel2.activeSelf)
             {
                 if (!Image_ExitGame.activeSelf)
                 {
