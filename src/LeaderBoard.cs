@@ -35,9 +35,9 @@ public class LeaderBoard : MonoBehaviour
         if (PlayGamesPlatform.Instance.IsAuthenticated())
         {
             // Reports the saved bestRecord, then opens the leaderboard whatever the report result.
-            int myBreakCount = PlayerPrefs.GetInt("bestRecord");
+            int bestRecord = PlayerPrefs.GetInt("bestRecord");
 
-            Social.ReportScore(myBreakCount, leaderBoardId, (bool success) => {
+            Social.ReportScore(bestRecord, leaderBoardId, (bool success) => {
                 PlayGamesPlatform.Instance.ShowLeaderboardUI(leaderBoardId);
             });
         }

@@ -38,7 +38,7 @@ public class animationEvent : MonoBehaviour
 		}
 		else
 		{
-			gameDirect.Event_PausetToHome();
+			gameDirect.Event_PauseToHome();
 		}
 	}
 

@@ -50,7 +50,7 @@ public class gameDirectorCon : MonoBehaviour
         goMain();
     }
 
-    public void Event_PausetToHome()
+    public void Event_PauseToHome()
     {
         goMain();
     }

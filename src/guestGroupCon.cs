@@ -29,7 +29,7 @@ public class guestGroupCon : MonoBehaviour
     private inDex_Phase dayMenu;
 
     private int MaxCount;
-    private int MaxCount2;
+    private int phaseEnd;
     private int num;
 
     List<int> updateS = new List<int>();
@@ -129,7 +129,7 @@ public class guestGroupCon : MonoBehaviour
     /// </summary>
     void makeSushiRepertory()
     {
-        MaxCount2 = 0;
+        phaseEnd = 0;
         openSushiPhase1 = new List<int> { 0, 1, 2, 3 };
         openSushiPhase2 = new List<int> { 4, 5 };
         openSushiPhase3 = new List<int> { 6, 7, 8, 9 };
@@ -139,11 +139,11 @@ public class guestGroupCon : MonoBehaviour
         if (openSushiPhase1.Count != 0)
         {
             MaxCount = openSushiPhase1.Count;
-            MaxCount2 += MaxCount;
+            phaseEnd += MaxCount;
             // MaxCount shrinks as items are removed, and the last remaining item is taken directly
             // when MaxCount == 1. Example for phase 1: the draws pick from 4, then 3, then 2
             // choices, and the last item fills slot 3.
-            for (int i = 0; i < MaxCount2; i++)
+            for (int i = 0; i < phaseEnd; i++)
             {
                 if (MaxCount == 1)
                 {
@@ -167,8 +167,8 @@ public class guestGroupCon : MonoBehaviour
         if (openSushiPhase2.Count != 0)
         {
             MaxCount = openSushiPhase2.Count;
-            MaxCount2 += MaxCount;
-            for (int i = MaxCount2 - MaxCount; i < MaxCount2; i++)
+            phaseEnd += MaxCount;
+            for (int i = phaseEnd - MaxCount; i < phaseEnd; i++)
             {
                 if (MaxCount == 1)
                 {
@@ -189,8 +189,8 @@ public class guestGroupCon : MonoBehaviour
         if (openSushiPhase3.Count != 0)
         {
             MaxCount = openSushiPhase3.Count;
-            MaxCount2 += MaxCount;
-            for (int i = MaxCount2 - MaxCount; i < MaxCount2; i++)
+            phaseEnd += MaxCount;
+            for (int i = phaseEnd - MaxCount; i < phaseEnd; i++)
             {
                 if (MaxCount == 1)
                 {
